@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace System.DirectoryServices
 {
-    public class DirectoryEntry
+    public class DirectoryEntry : IDisposable
     {
         private readonly string path;
 
@@ -23,6 +23,9 @@ namespace System.DirectoryServices
             Directory.GetDirectories(path).Select(d => new DirectoryEntry(d));
 
         public PropertyCollection Properties => new PropertyCollection(path);
+
+        // The folder tree holds nothing open, so there is nothing to release.
+        public void Dispose() { }
     }
 
     public class PropertyCollection
@@ -55,6 +58,8 @@ namespace System.DirectoryServices
         }
 
         public object this[int index] => values[index];
+
+        public int Count => values.Length;
 
         public object Value =>
             values.Length == 0 ? null : values.Length == 1 ? values[0] : values;

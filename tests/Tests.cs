@@ -22,13 +22,15 @@ public class Tests
             {
                 string site = Directory.CreateDirectory(Path.Combine(dir, "localhost/W3SVC", id)).FullName;
                 File.WriteAllText(Path.Combine(site, "ServerComment"), comment);
-                if (bindings != null) File.WriteAllText(Path.Combine(site, "ServerBindings"), bindings);
+                File.WriteAllText(Path.Combine(site, "ServerBindings"), bindings);
             }
             Site("1", "Default Web Site", ":80:");
-            Site("2", "ASWM 2.0 (Secured)", null);
-            Site("3", "aswm 2.0 (secured)", ":443:");
-            Site("4", "ASWM 2.0 (Secured)", ":2623:");
-            Assert.Equal(4, RunMain("CreateCert"));
+            Site("2", "aswm 2.0 (secured)", ":443:");
+            Site("3", "ASWM 2.0 (Secured)", ":2623:");
+            Assert.Equal(3, RunMain("CreateCert"));
+            // Secure bindings only: no ServerBindings entry.
+            File.Delete(Path.Combine(dir, "localhost/W3SVC/3/ServerBindings"));
+            Assert.Equal(3, RunMain("CreateCert"));
         }
         finally
         {

@@ -43,7 +43,7 @@ namespace CreateCert
 
         private int GetSiteID(string name)
         {
-            DirectoryEntry entry = new DirectoryEntry("IIS://localhost/W3SVC");
+            using DirectoryEntry entry = new DirectoryEntry("IIS://localhost/W3SVC");
             int id = -1;
 
             try
@@ -62,13 +62,16 @@ namespace CreateCert
                         PropertyValueCollection serverBindings =
                             site.Properties["ServerBindings"];
 
-                        // Reading bindings first means a site with no ServerBindings entry, or one
-                        // with fewer than three colon-separated parts, throws and is skipped by
-                        // the empty catch, even if its name matches.
-                        string[] bindinfo = ((string)serverBindings[0]).Split(
-                            new char[] { ':' });
+                        // A site with no ServerBindings entry (secure bindings only) is still
+                        // checked; one with fewer than three colon-separated parts throws and is
+                        // skipped by the empty catch, even if its name matches.
+                        if (serverBindings.Count > 0)
+                        {
+                            string[] bindinfo = ((string)serverBindings[0]).Split(
+                                new char[] { ':' });
 
-                        string quad = bindinfo[2].Trim();
+                            string quad = bindinfo[2].Trim();
+                        }
 
                         // The site counts only if ServerComment matches exactly, case included; a
                         // later match overwrites an earlier one.
@@ -83,7 +86,7 @@ namespace CreateCert
                     catch
                     {
                     }
-
+                    site.Dispose();
 
                 }
 
