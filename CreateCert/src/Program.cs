@@ -13,11 +13,7 @@ namespace CreateCert
             Program p=new Program();
             if (p.Is2008())
             {
-                int id = 0;
-
-
-                id = p.GetSiteID("ASWM 2.0 (Secured)");
-                return id;
+                return p.GetSiteID("ASWM 2.0 (Secured)");
             }
             else
             {
@@ -48,8 +44,6 @@ namespace CreateCert
 
             try
             {
-                id = -1;
-
                 string siteName = name;
 
                 //Check what sites match... Hopefully they just have one that is the host :)
@@ -90,7 +84,7 @@ namespace CreateCert
 
                 }
 
-                return (id == -1 ? -1 : id);
+                return id;
             }
             catch
             {
